@@ -1,0 +1,7 @@
+namespace CustomCode
+{
+	/// <summary>
+	/// Parameterless callback type for events in this namespace.
+	/// </summary>
+	public delegate void EmptyEventHandler();
+}
