@@ -36,6 +36,7 @@ public class Cycle : MonoBehaviour {
 		Guess = new AudioSource[12];
 		SprName = new string[12];
 		Spr ();
+		level = 0;
 		PressSkip();
 	}
 

@@ -14,7 +14,6 @@ public class JobTests
 	public JobTests()
 	{
 		System.Console.SetOut(output);
-		Cycle.level = 0;
 		Cycle.igranahata = false;
 	}
 
@@ -84,6 +83,10 @@ public class JobTests
 		}
 		Assert.Equal(10, Cycle.level);
 		Assert.Equal(12, Markers().Length);
+		Player.Run("escape");
+		Player.Run("Play");
+		Assert.Equal(1, Cycle.level);
+		Assert.Equal(3, Markers().Length);
 	}
 
 	[Fact]
