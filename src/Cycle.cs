@@ -37,6 +37,7 @@ public class Cycle : MonoBehaviour {
 		SprName = new string[12];
 		Spr ();
 		level = 0;
+		igranahata = false;
 		PressSkip();
 	}
 

@@ -27,6 +27,12 @@ public class Music : MonoBehaviour
 	private static int Nm = 0;
 	private bool clic;
 	
+	void Start ()
+	{
+		// Progress is static and outlives the scene: a round left half-guessed must not carry over.
+		Nm = 0;
+	}
+	
 	void OmNomNom()
 	{
 		imya = this.gameObject.name;

@@ -14,7 +14,6 @@ public class JobTests
 	public JobTests()
 	{
 		System.Console.SetOut(output);
-		Cycle.igranahata = false;
 	}
 
 	static string Sprite(string name) => GameObject.Find(name).GetComponent<UISprite>().spriteName;
@@ -83,10 +82,17 @@ public class JobTests
 		}
 		Assert.Equal(10, Cycle.level);
 		Assert.Equal(12, Markers().Length);
+		Player.Run("Znak");
+		foreach (var sound in Cycle.Guess.Take(3).ToArray())
+			Player.Run(sound.name);
 		Player.Run("escape");
 		Player.Run("Play");
 		Assert.Equal(1, Cycle.level);
 		Assert.Equal(3, Markers().Length);
+		Player.Run(Cycle.Guess[0].name);
+		Assert.Equal("button_3", Markers()[0]);
+		Solve();
+		Assert.All(Markers(), marker => Assert.Equal("button_1", marker));
 	}
 
 	[Fact]
