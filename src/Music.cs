@@ -8,9 +8,9 @@ public class Music : MonoBehaviour
 {
 	void OnPress (bool isDown) 
 	{
-		// Copies the flag before handling the press, so a solved round only takes effect on the
-		// following press.
-		GameObject.Find ("Znak").GetComponent<Cycle> ().ClicMelody = clic;
+		// A press of the button that solved the round keeps its replay on and any other ends it; none
+		// starts it, as a button's flag outlives its round.
+		GameObject.Find ("Znak").GetComponent<Cycle> ().ClicMelody &= clic;
 		if (isDown)	
 		{
 			print (this.gameObject.name);

@@ -141,6 +141,10 @@ public class JobTests
 		Player.Run("wait 2");
 		Assert.Equal("skip", Sprite("Znak"));
 		Assert.EndsWith(Cycle.Guess[0].clip.name, Sounds()[replay]);
+		var solver = Cycle.Guess[2].name;
+		Player.Run("Znak");
+		Player.Run(solver);
+		Assert.Equal("play", Sprite("Znak"));
 	}
 
 	[Fact]
