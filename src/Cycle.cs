@@ -180,6 +180,7 @@ public class Cycle : MonoBehaviour {
 		for (int i = 0; i < level+2; i++) 
 		{
 			GameObject.Find ("arc_"+(i+1).ToString()).GetComponent<UISprite>().spriteName = SprName[i];
+			Guess[i].Stop();
 		}
 	}
 
