@@ -20,11 +20,11 @@ public static class Player
 		string Arg(string name, string value) => System.Array.IndexOf(args, name) is int i && i >= 0 ? args[i + 1] : value;
 		Screen.width = int.Parse(Arg("-screen-width", "1080"));
 		Screen.height = int.Parse(Arg("-screen-height", "1920"));
-		var language = System.Enum.Parse<BuidSettings357.LanguageSettings>(Arg("-language", "Multilang"));
+		var language = System.Enum.Parse<BuildSettings.LanguageSettings>(Arg("-language", "Multilang"));
 		Application.quit = false;
 		Application.levels["menu"] = () =>
 		{
-			var settings = Add<BuidSettings357>("Settings", null, typeof(Localization));
+			var settings = Add<BuildSettings>("Settings", null, typeof(Localization));
 			settings.language = language;
 			settings.banner = args.Contains("-banner");
 			Add<UIRoot>("UI Root", null).manualHeight = 1920;

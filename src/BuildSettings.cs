@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public class BuidSettings357 : MonoBehaviour
+public class BuildSettings : MonoBehaviour
 {
 	/// <summary>
 	/// Entry order matters: every value after Multilang maps to languages[value - 1], so both
