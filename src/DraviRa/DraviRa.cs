@@ -12,7 +12,7 @@ namespace DraviRa
 	/// Static holders for project and build parameters; _loaded starts false and none of these
 	/// fields are filled here.
 	/// </summary>
-	static class CyvoDex
+	static class BuildParams
 	{
 		public static string[] availableLanguages = null;
 		public static string[] resolutions;
