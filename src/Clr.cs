@@ -10,7 +10,7 @@ public class Clr : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		RandoM = new System.Random ((int) System.DateTime.Now.Ticks);
-		Jelly = transform.gameObject;
+		Jelly = gameObject;
 		clrs = Jelly.GetComponentsInChildren<Music> ();
 		Colorisimus ();
 	}

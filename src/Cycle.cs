@@ -25,7 +25,7 @@ public class Cycle : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Arc = transform.parent.transform.gameObject;
+		Arc = transform.parent.gameObject;
 		arca = Arc.GetComponentsInChildren<Arc> (); 
 		// Only the first three markers start visible; each new level turns on one more.
 		for (int i = 3; i < arca.Length; i++) 
