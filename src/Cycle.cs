@@ -43,7 +43,7 @@ public class Cycle : MonoBehaviour {
 
 	void Spr()
 	{
-		for(int i = 0; i < 12; ++i)
+		for(int i = 0; i < SprName.Length; ++i)
 		{
 			SprName[i] = "button_3";
 		}
