@@ -15,7 +15,7 @@ public class Music : MonoBehaviour
 		{
 			print (this.gameObject.name);
 			TweenScale.Begin(this.gameObject, 0f, new Vector3(1.2f,1.2f,1f));
-			OmNomNom();
+			PlayAndCheck();
 		}
 		else 
 		{
@@ -33,7 +33,7 @@ public class Music : MonoBehaviour
 		Nm = 0;
 	}
 	
-	void OmNomNom()
+	void PlayAndCheck()
 	{
 		imya = this.gameObject.name;
 		this.audio.PlayOneShot (this.audio.clip);
