@@ -4,7 +4,7 @@ public class Clr : MonoBehaviour {
 	private GameObject Jelly;
 	public bool color;
 	Music[] clrs;
-	private int Names;
+	private int SpriteNumber;
 	private System.Random RandoM;
 
 	// Use this for initialization
@@ -22,8 +22,8 @@ public class Clr : MonoBehaviour {
 	{
 		for (int i = 0; i < clrs.Length; i++) 
 		{
-			Names = RandoM.Next(1,13);
-			clrs[i].gameObject.GetComponent<UISprite>().spriteName = Names.ToString();
+			SpriteNumber = RandoM.Next(1,13);
+			clrs[i].gameObject.GetComponent<UISprite>().spriteName = SpriteNumber.ToString();
 		}
 	}
 	// Update is called once per frame
