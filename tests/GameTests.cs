@@ -6,12 +6,12 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The jobs of shared/GAME.md, through the example's levels, driven as the example drives them.</summary>
-public class JobTests
+/// <summary>The game, part by part, through the example's levels, driven as the example drives them.</summary>
+public class GameTests
 {
 	readonly StringWriter output = new StringWriter();
 
-	public JobTests()
+	public GameTests()
 	{
 		System.Console.SetOut(output);
 	}
