@@ -176,7 +176,6 @@ public class Cycle : MonoBehaviour {
 		clic = false;
 		this.gameObject.GetComponent<UISprite>().spriteName = "refresh";
 		game = 0;
-		Guess[game].Stop();
 		for (int i = 0; i < level+2; i++) 
 		{
 			GameObject.Find ("arc_"+(i+1).ToString()).GetComponent<UISprite>().spriteName = SprName[i];
